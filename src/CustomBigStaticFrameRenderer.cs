@@ -2,6 +2,8 @@ using Android.Content;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(GarraZo.SCBigStaticFrame), typeof(GarraZo.Droid.Library.CustomBigStaticFrameRenderer))]
+
 namespace GarraZo.Droid.Library
 {
 	/// <summary>

@@ -2,6 +2,8 @@ using Android.Content;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(GarraZo.SCFrame), typeof(GarraZo.Droid.Library.CustomFrameRenderer))]
+
 namespace GarraZo.Droid.Library
 {
 	/// <summary>

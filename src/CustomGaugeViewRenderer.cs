@@ -2,6 +2,9 @@ using Android.Content;
 using Android.Graphics;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
+using Rect = Android.Graphics.Rect;
+
+[assembly: ExportRenderer(typeof(GarraZo.SCGaugeView), typeof(GarraZo.Droid.Library.CustomGaugeViewRenderer))]
 
 namespace GarraZo.Droid.Library
 {

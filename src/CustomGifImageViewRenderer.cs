@@ -6,6 +6,8 @@ using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(GarraZo.SCGifImageView), typeof(GarraZo.Droid.Library.CustomGifImageViewRenderer))]
+
 namespace GarraZo.Droid.Library
 {
 	/// <summary>
@@ -69,6 +71,12 @@ namespace GarraZo.Droid.Library
 				// false ends it on the next tick.
 				Device.StartTimer(TimeSpan.FromMilliseconds(100), () =>
 				{
+					// A stop since the last tick leaves frame1 in place and ends the timer.
+					if (!IsPlaying)
+					{
+						return false;
+					}
+
 					Index += 1;
 					if (ImageList != null && ImageList.Count > 0)
 					{

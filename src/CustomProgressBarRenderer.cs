@@ -3,6 +3,8 @@ using Android.Graphics.Drawables;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(Xamarin.Forms.ProgressBar), typeof(GarraZo.Droid.Library.CustomProgressBarRenderer))]
+
 namespace GarraZo.Droid.Library
 {
 	/// <summary>

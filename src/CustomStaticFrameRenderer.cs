@@ -2,6 +2,8 @@ using Android.Content;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(GarraZo.SCStaticFrame), typeof(GarraZo.Droid.Library.CustomStaticFrameRenderer))]
+
 namespace GarraZo.Droid.Library
 {
 	/// <summary>

@@ -4,6 +4,8 @@ using Android.Widget;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(Xamarin.Forms.Switch), typeof(GarraZo.Droid.Library.CustomSwitchRenderer))]
+
 namespace GarraZo.Droid.Library
 {
     /// <summary>

@@ -2,6 +2,8 @@ using Android.Content;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(GarraZo.SCButtonFrame), typeof(GarraZo.Droid.Library.SCButtonFrameRenderer))]
+
 namespace GarraZo.Droid.Library
 {
 	/// <summary>

@@ -5,6 +5,8 @@ using Android.Widget;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(GarraZo.SCImageView), typeof(GarraZo.Droid.Library.SCImageViewRenderer))]
+
 namespace GarraZo.Droid.Library
 {
     /// <summary>

@@ -9,6 +9,8 @@ using Button = Android.Widget.Button;
 using RelativeLayout = Android.Widget.RelativeLayout;
 using View = Android.Views.View;
 
+[assembly: ExportRenderer(typeof(GarraZo.SCSwitchButton), typeof(GarraZo.Droid.Library.SCSwitchButtonCustomRenderer))]
+
 namespace GarraZo.Droid.Library
 {
     /// <summary>

@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace GarraZo
+{
+	public class SCButtonFrame : Frame
+	{
+	}
+}
