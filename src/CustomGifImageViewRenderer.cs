@@ -21,6 +21,8 @@ namespace GarraZo.Droid.Library
 
 		private int Index { get; set; }
 
+		private int Run { get; set; }
+
 		public CustomGifImageViewRenderer()
 		{
 		}
@@ -66,13 +68,15 @@ namespace GarraZo.Droid.Library
 				IsPlaying = true;
 				Index = 0;
 				Visibility = ViewStates.Visible;
+				int run = ++Run;
 
 				// The timer keeps firing while the callback returns true. Setting IsPlaying to
-				// false ends it on the next tick.
+				// false, or a later start, ends it on the next tick.
 				Device.StartTimer(TimeSpan.FromMilliseconds(100), () =>
 				{
-					// A stop since the last tick leaves frame1 in place and ends the timer.
-					if (!IsPlaying)
+					// A stop since the last tick leaves frame1 in place and ends the timer; so does a
+					// start since then, whose own timer takes over.
+					if (!IsPlaying || run != Run)
 					{
 						return false;
 					}

@@ -17,11 +17,16 @@ namespace GarraZo.Droid.Library
         {
             base.OnElementChanged(e);
 
+			if (e.OldElement != null)
+			{
+				e.OldElement.Toggled -= Element_Toggled;
+			}
+
 			if (Control != null)
 			{
 				Control.ThumbDrawable = DrawableHelper.GetDrawable(Resource.Drawable.switch_drawable, Context);
-				// This starts with the "off" outline, and Element_Toggled changes it later.
-				Control.Background = DrawableHelper.GetDrawable(Resource.Drawable.stroke_off, Context);
+				// This starts with the outline of the current state, and Element_Toggled changes it later.
+				Control.Background = DrawableHelper.GetDrawable(Element?.IsToggled == true ? Resource.Drawable.stroke : Resource.Drawable.stroke_off, Context);
 
 				Control.Gravity = GravityFlags.CenterHorizontal;
 				// Empty texts, zero minimum width and zero padding let the thumb drawable alone

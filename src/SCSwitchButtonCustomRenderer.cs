@@ -35,6 +35,11 @@ namespace GarraZo.Droid.Library
 		{
             base.OnElementChanged(e);
 
+			if (e.OldElement != null)
+			{
+				e.OldElement.SelectedChanged -= Element_SelectedChanged;
+			}
+
 			var view = new RelativeLayout(Context);
 			// The RelativeLayout becomes Control, so the views added below only exist once it is
 			// set.
