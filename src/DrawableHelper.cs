@@ -13,7 +13,7 @@ namespace GarraZo.Droid.Library
 		/// </summary>
 		public static Drawable GetDrawable(int resourceId, Context context)
 		{
-			if ((int)Build.VERSION.SdkInt <= 21)
+			if (Build.VERSION.SdkInt <= BuildVersionCodes.Lollipop)
 			{
 				if (context != null)
 				{
@@ -35,8 +35,7 @@ namespace GarraZo.Droid.Library
 		{
 			if (resName != null)
 			{
-                var resId = (int)typeof(Resource.Drawable).GetField(resName.ToLower()).GetValue(null);
-                return resId;
+                return (int)typeof(Resource.Drawable).GetField(resName.ToLower()).GetValue(null);
 			}
 
 			return 0;
