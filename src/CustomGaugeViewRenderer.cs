@@ -65,10 +65,10 @@ namespace GarraZo.Droid.Library
             var space = (this.Width * 0.03f) + Context.Resources.GetDimension(Resource.Dimension.frame_static_double);
             var notchesWidth = Width - (space * 2);
             float step = Height / 2;
-            var notchStep = notchesWidth / (33);
-            var x = (float)(space + notchStep / 2);
-            var y = (float)(Context.Resources.GetDimension(Resource.Dimension.frame_static_double) + 2);
-            GaugeRect = new Xamarin.Forms.Rectangle(x, y, notchesWidth, Height);
+            var notchStep = notchesWidth / 33;
+            var x = space + notchStep / 2;
+            var y = Context.Resources.GetDimension(Resource.Dimension.frame_static_double) + 2;
+            GaugeRect = new Rectangle(x, y, notchesWidth, Height);
 
             int posIndex = -1;
             // Minor notches use a sixth of the height, every fifth notch is wider at a quarter,
@@ -98,14 +98,13 @@ namespace GarraZo.Droid.Library
 				// overlaps a multiple of 10, so slot 4 is not written twice.
 				if (i == 27)
 				{
-                    step = (float)Height - Context.Resources.GetDimension(Resource.Dimension.frame_static_double);
+                    step = Height - Context.Resources.GetDimension(Resource.Dimension.frame_static_double);
 					paint.StrokeWidth = Context.Resources.GetDimension(Resource.Dimension.notche_big_width);
                     NotchesMainPosition[4] = x / Resources.DisplayMetrics.Density;
 				}
 
 				paint.Color = Android.Graphics.Color.Black;
-                var deltaY = 0;
-                canvas.DrawLine(x - deltaY, y, x - deltaY, step, paint);
+                canvas.DrawLine(x, y, x, step, paint);
 
                 x += notchStep;
             }
@@ -113,7 +112,7 @@ namespace GarraZo.Droid.Library
             Element.NotchesPositions(NotchesMainPosition);
 
             // The pointer is centred on the same slot centre as notch NotchIndex.
-            var centerX = (float)(NotchIndex * notchStep + space + notchStep / 2);
+            var centerX = NotchIndex * notchStep + space + notchStep / 2;
 
             var bmp = BitmapFactory.DecodeResource(Context.Resources, Resource.Drawable.freccia);
             var src = new Rect(0, 0, bmp.Width - 1, bmp.Height - 1);
