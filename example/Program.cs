@@ -1,5 +1,5 @@
-// The host's part: does for the library what Android and Xamarin.Forms do for the app, plays each
-// job once and prints what each renderer shows. It ends with a shutdown request, which kills it.
+// The host's part: does for the library what Android and Xamarin.Forms do for the app, uses each
+// renderer once and prints what it shows. It ends with a shutdown request, which kills it.
 using System;
 using System.Threading;
 using Android.Bluetooth;

@@ -40,10 +40,10 @@ namespace GarraZo.Droid.Library.Tests
 	}
 
 	/// <summary>
-	/// One test a job of PLAN.md, through the renderers that Platform.CreateRendererWithContext
-	/// gives, with the rules that each job rests on.
+	/// Tests of each renderer and of the device manager, through the renderers that
+	/// Platform.CreateRendererWithContext gives, with the rules that each rests on.
 	/// </summary>
-	public class JobTests
+	public class LibraryTests
 	{
 		[Theory]
 		[InlineData(App.AppName.Display, "custom_frame", "custom_frame_on", "custom_static_frame_on")]
